@@ -381,7 +381,7 @@ namespace KelebekSistemi
             }
         }
 
-        private void sinifbilgileriniguncelle()
+        public void sinifbilgileriniguncelle()
         {
             // Önce siniflar tablosunu temizleme
             string truncateQuery = "DELETE FROM siniflar";

@@ -15,6 +15,173 @@ namespace KelebekSistemi
 {
     public partial class frmAnasayfa : Form
     {
+        SQLiteConnection baglanti = new SQLiteConnection("Data Source=" + Application.StartupPath + "\\appdata\\local\\db.db;Version=3;New=False;Compress=True;Read Only=False;");
+        int sayac, sinifbilgisisay, sinifsirasigelen, ogrencidesinifmevcudu, yorumsayac;
+        string versiyon, kullaniciadi, sifre;
+        string sitehttps = System.Configuration.ConfigurationManager.AppSettings["sitehttps"];
+        public string iconyol = Application.StartupPath + @"\dimg\icon.ico";
+
+        public frmAnasayfa()
+        {
+            InitializeComponent();
+        }
+
+        private void frmAnasayfa_Load(object sender, EventArgs e)
+        {
+            Directory.CreateDirectory(Application.StartupPath + @"\appdata\local");
+            baglanti.Open();
+            SQLiteCommand komut = new SQLiteCommand("create table if not exists ogrencibilgileri (id integer, ogrenciadi text, numara integer, sinif text, cinsiyet text, sinifsirasi integer, KademeBilgisi text);" +
+                "create table if not exists siniflar (id integer primary key, sinifadi text, sinifmevcudu integer, sinifsirasi integer);" +
+                "create table if not exists dersler (id integer primary key, dersadi text);" +
+                "create table if not exists ogretmenler (id integer primary key, ogretmenadi text);" +
+                "create table if not exists salonlar (id integer primary key, salonadi text, kapasite integer, satirsayisi integer, sutunsayisi integer);" +
+                "create table if not exists sinavlar (id integer primary key, sinavadi text, tarih text, siniflar text, salonlar text, ogretmenler text, toplamogrencisayisi integer, toplamsalonkapasitesi integer);" +
+                "create table if not exists okulbilgileri (okulunadi text);" +
+                "create table if not exists girisyapankullanici (kullaniciadi text, sifre text, referanskodu text);" +
+                "create table if not exists ayarlar (versiyon text);" +
+                "insert into ayarlar (versiyon) select '1.0' where not exists (select * from ayarlar);", baglanti);
+            komut.ExecuteNonQuery();
+            SQLiteCommand kullanicicek = new SQLiteCommand("select * from girisyapankullanici", baglanti);
+            SQLiteDataReader kullanicioku = kullanicicek.ExecuteReader();
+            while (kullanicioku.Read())
+            {
+                kullaniciadi = kullanicioku["kullaniciadi"].ToString();
+                sifre = kullanicioku["sifre"].ToString();
+            }
+            kullanicioku.Close();
+            baglanti.Close();
+            versiyoncek();
+            siniflarigetir();
+            verilerigosterDersEkle();
+            verilerigosterOgretmenEkle();
+            YorumTimer.Enabled = true;
+        }
+
+        private void timer1_Tick(object sender, EventArgs e)
+        {
+            sayac++;
+            if (sayac == 3)
+            {
+                LabelDurumDersler.Text = LabelDurumOgretmenler.Text = LabelDurumSalonlar.Text = LabelDurumSinavlar.Text = LabelDurumOgrenciler.Text = "";
+                tableLayoutPanel23.Controls.Remove(pictureBox1);
+                tableLayoutPanel9.Controls.Remove(pictureBox2);
+                tableLayoutPanel14.Controls.Remove(pictureBox3);
+                tableLayoutPanel22.Controls.Remove(pictureBox5);
+                tableLayoutPanel29.Controls.Remove(pictureBox6);
+                timer1.Enabled = false;
+            }
+        }
+
+        public void verilerigosterSinavOlustur()
+        {
+            if (sinifbilgisisay > 0)
+            {
+                SQLiteDataAdapter ad = new SQLiteDataAdapter("SELECT ROW_NUMBER() OVER(ORDER BY id) AS rownumber, id,sinavadi,tarih,siniflar,salonlar,ogretmenler FROM sinavlar", baglanti);
+                DataSet ds = new DataSet();
+                ad.Fill(ds);
+                DataGridSinavlar.DataSource = ds.Tables[0];
+                DataGridSinavlar.Columns["id"].Visible = false;
+                DataGridSinavlar.ColumnHeadersDefaultCellStyle.Font = new Font("Microsoft Sans Serif", 12, FontStyle.Bold);
+            }
+        }
+
+        public void verilerigosterSinifEkle()
+        {
+            SQLiteDataAdapter ad = new SQLiteDataAdapter("SELECT ROW_NUMBER() OVER(ORDER BY sinifsirasi) AS rownumber, id,sinifadi,sinifmevcudu FROM siniflar", baglanti);
+            DataSet ds = new DataSet();
+            ad.Fill(ds);
+            DataGridSiniflar.DataSource = ds.Tables[0];
+            DataGridSiniflar.Columns["id"].Visible = false;
+        }
+
+        public string RemoveSpaces(string metin)
+        {
+            return metin.Replace(" ", "");
+        }
+
+        public string ConvertTurkishToEnglish(string metin)
+        {
+            string turkce = "çğıöşüÇĞİÖŞÜ", ingilizce = "cgiosuCGIOSU";
+            for (int i = 0; i < turkce.Length; i++)
+            {
+                metin = metin.Replace(turkce[i], ingilizce[i]);
+            }
+            return metin;
+        }
+
+        private void btnKapat_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+        private void btnKucult_Click(object sender, EventArgs e)
+        {
+            WindowState = FormWindowState.Minimized;
+        }
+
+        public void btnYenile_Click(object sender, EventArgs e)
+        {
+            ComboSinif_SelectedIndexChanged(sender, e);
+        }
+
+        private void btnYenileSalon_Click(object sender, EventArgs e)
+        {
+            verilerigosterSalonEkle();
+        }
+
+        private void btnYenileSiniflar_Click(object sender, EventArgs e)
+        {
+            sinifbilgileriniguncelle();
+            siniflarigetir();
+            verilerigosterSinifEkle();
+        }
+
+        private void btnKademeEkle_Click(object sender, EventArgs e)
+        {
+            baglanti.Open();
+            SQLiteCommand komut = new SQLiteCommand("update ogrencibilgileri set KademeBilgisi = substr(replace(sinif,'/','-'), 1, instr(replace(sinif,'/','-'), '-') - 1)", baglanti);
+            komut.ExecuteNonQuery();
+            baglanti.Close();
+            sayac = 0;
+            timer1.Enabled = true;
+            LabelDurumOgrenciler.ForeColor = Color.Green;
+            LabelDurumOgrenciler.Text = "Kademe Bilgileri Eklendi";
+        }
+
+        private void btnOgrenciEkleRehberi_Click(object sender, EventArgs e)
+        {
+            MessageBox.Show("Öğrenci bilgileri, seçilen Excel (.xlsx) dosyasının ilk sayfasından okunur. İlk satır başlıktır; sonraki her satır bir öğrencidir:\nA sütunu: Öğrenci numarası\nB sütunu: Adı Soyadı\nC sütunu: Sınıfı (9/A veya 9-A)\nD sütunu: Cinsiyeti (Kız/Erkek)", "Öğrenci Ekleme Rehberi", MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+
+        private void btnHesapBilgisi_Click(object sender, EventArgs e)
+        {
+            referanskodugetir();
+        }
+
+        private void ButtonDersEkle_Click(object sender, EventArgs e)
+        {
+            baglanti.Open();
+            SQLiteCommand sinifsay = new SQLiteCommand("select count(*) from siniflar", baglanti);
+            sinifbilgisisay = Convert.ToInt32(sinifsay.ExecuteScalar());
+            baglanti.Close();
+            if (sinifbilgisisay > 0)
+            {
+                frmDersEkle form = new frmDersEkle(this);
+                form.ShowDialog();
+            }
+            else
+            {
+                MessageBox.Show("Öğrenci bilgilerini eklemeden Ders ekleyemezsiniz.", "ÖĞRENCİ BİLGİLERİNİ EKLEYİNİZ", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+            }
+        }
+
+        private void geciciyorumekrani()
+        {
+            frmHataBildirimi frm = new frmHataBildirimi();
+            frm.Text = "Program Hakkındaki Görüşleriniz";
+            frm.Show();
+        }
+
 
         public void verilerigosterOgrenciEkle(string veriler)
         {
@@ -453,7 +620,7 @@ namespace KelebekSistemi
         {
             DataGridSinavlar.ClearSelection();
         }
-        private void sinifotomatikduzenle()
+        public void sinifotomatikduzenle()
         {
 
             baglanti.Open();

@@ -65,6 +65,7 @@ namespace KelebekSistemi
             // timer1
             // 
             this.timer1.Interval = 1000;
+            this.timer1.Tick += new System.EventHandler(this.timer1_Tick);
             // 
             // frmOlusanSinavSalonlari
             // 

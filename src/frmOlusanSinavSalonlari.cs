@@ -14,6 +14,7 @@ using System.Linq;
 using PdfiumViewer;
 using System.Text;
 using Image = System.Drawing.Image;
+using MiniExcelLibs;
 
 namespace KelebekSistemi
 {
@@ -342,6 +343,123 @@ namespace KelebekSistemi
             File.Delete(Application.StartupPath + "\\dimg\\siniflar.txt");
             File.Delete(Application.StartupPath + "\\dimg\\DatadanGelenDersler.txt");
             File.Delete(Application.StartupPath + "\\dimg\\DatadanGelenSiniflar.txt");
+        }
+
+        private void tablolar()
+        {
+            string kolonadi = frmAnasayfa.ConvertTurkishToEnglish(frmAnasayfa.RemoveSpaces(sinavadi));
+            Dictionary<string, object> sayfalar = new Dictionary<string, object>();
+            baglanti.Open();
+            SQLiteTransaction islem = baglanti.BeginTransaction();
+            SQLiteCommand kolonkomut = new SQLiteCommand("select count(*) from pragma_table_info('ogrencibilgileri') where name = @p1", baglanti);
+            kolonkomut.Parameters.AddWithValue("@p1", kolonadi);
+            if (Convert.ToInt32(kolonkomut.ExecuteScalar()) == 0)
+            {
+                new SQLiteCommand("alter table ogrencibilgileri add column " + kolonadi + " text", baglanti).ExecuteNonQuery();
+            }
+            new SQLiteCommand("update ogrencibilgileri set " + kolonadi + " = null", baglanti).ExecuteNonQuery();
+            foreach (object salon in listboxSeciliSalonlar.Items)
+            {
+                SQLiteCommand salonkomut = new SQLiteCommand("select * from salonlar where salonadi = @p1", baglanti);
+                salonkomut.Parameters.AddWithValue("@p1", salon.ToString());
+                SQLiteDataReader salonoku = salonkomut.ExecuteReader();
+                while (salonoku.Read())
+                {
+                    satirsayisi = Convert.ToInt32(salonoku["satirsayisi"]);
+                    sutunsayisi = Convert.ToInt32(salonoku["sutunsayisi"]);
+                    salonkapasitesi = Convert.ToInt32(salonoku["kapasite"]);
+                }
+                salonoku.Close();
+                TabPage sayfa = new TabPage(salon.ToString());
+                TableLayoutPanel plan = new TableLayoutPanel();
+                plan.Dock = DockStyle.Fill;
+                plan.CellBorderStyle = TableLayoutPanelCellBorderStyle.Single;
+                plan.ColumnCount = sutunsayisi;
+                plan.RowCount = satirsayisi;
+                int[,] kademeler = new int[satirsayisi, sutunsayisi];
+                List<Dictionary<string, object>> satirlar = new List<Dictionary<string, object>>();
+                for (int i = 0; i < satirsayisi; i++)
+                {
+                    plan.RowStyles.Add(new RowStyle(SizeType.Percent, 100));
+                    Dictionary<string, object> satir = new Dictionary<string, object>();
+                    for (int j = 0; j < sutunsayisi; j++)
+                    {
+                        if (i == 0)
+                            plan.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100));
+                        kademeonceki = j > 0 ? kademeler[i, j - 1] : -1;
+                        kademeust = i > 0 ? kademeler[i - 1, j] : -1;
+                        kademe = kademesec();
+                        kademeler[i, j] = kademe;
+                        string sira = (i * sutunsayisi + j + 1).ToString();
+                        string yazi = "Sıra " + sira;
+                        if (kademe >= 0)
+                        {
+                            string numara = kademeListeleri[kademe].Items[0].ToString();
+                            kademeListeleri[kademe].Items.RemoveAt(0);
+                            SQLiteCommand ogrencikomut = new SQLiteCommand("select ogrenciadi, sinif from ogrencibilgileri where numara = @p1", baglanti);
+                            ogrencikomut.Parameters.AddWithValue("@p1", numara);
+                            SQLiteDataReader ogrencioku = ogrencikomut.ExecuteReader();
+                            while (ogrencioku.Read())
+                            {
+                                ogrenciadi = ogrencioku["ogrenciadi"].ToString();
+                                ogrencisinifi = ogrencioku["sinif"].ToString();
+                            }
+                            ogrencioku.Close();
+                            salonvesira = salon + " - " + sira;
+                            SQLiteCommand yerkomut = new SQLiteCommand("update ogrencibilgileri set " + kolonadi + " = @p1 where numara = @p2", baglanti);
+                            yerkomut.Parameters.AddWithValue("@p1", salonvesira);
+                            yerkomut.Parameters.AddWithValue("@p2", numara);
+                            yerkomut.ExecuteNonQuery();
+                            datagridogrenciyerlesimleri.Rows.Add(ogrenciadi, numara, salonvesira);
+                            yazi += "\n" + numara + "\n" + ogrenciadi + "\n" + ogrencisinifi;
+                        }
+                        Label masa = new Label();
+                        masa.Text = yazi;
+                        masa.Dock = DockStyle.Fill;
+                        masa.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+                        plan.Controls.Add(masa, j, i);
+                        satir[(j + 1).ToString()] = yazi;
+                    }
+                    satirlar.Add(satir);
+                }
+                Label ogretmen = new Label();
+                ogretmen.Dock = DockStyle.Top;
+                if (listboxsecilebilecekogretmenler.Items.Count > 0)
+                {
+                    ogretmen.Text = "Görevli Öğretmen: " + listboxsecilebilecekogretmenler.Items[0];
+                    listboxsecilebilecekogretmenler.Items.RemoveAt(0);
+                }
+                sayfa.Controls.Add(plan);
+                sayfa.Controls.Add(ogretmen);
+                TabControl.TabPages.Add(sayfa);
+                sayfalar[salon.ToString()] = satirlar;
+            }
+            islem.Commit();
+            baglanti.Close();
+            Label baslik = new Label();
+            baslik.Dock = DockStyle.Fill;
+            baslik.Text = okuladi + "\n" + sinavadi + " - " + sinavtarihi + "\nDersler: " + string.Join(", ", listboxdatadangelendersler.Items.Cast<object>());
+            PanelUst.Controls.Add(baslik);
+            string klasor = Environment.GetEnvironmentVariable("USERPROFILE") + @"\Downloads\Kelebek Sistemi\Sınavlar\";
+            Directory.CreateDirectory(klasor);
+            MiniExcel.SaveAs(klasor + sinavadi + ".xlsx", sayfalar, false, overwriteFile: true);
+            sayac = 0;
+            timer1.Enabled = true;
+        }
+
+        private int kademesec() // soldaki (kademeonceki) ve öndeki (kademeust) sıradan farklı, en çok öğrencisi kalan grup
+        {
+            int secilen = -1;
+            for (int adim = 0; adim < 3 && secilen == -1; adim++)
+            {
+                for (int k = 0; k < toplamkademesayisi; k++)
+                {
+                    if (kademeListeleri[k].Items.Count > 0 && (adim == 2 || k != kademeonceki && (adim == 1 || k != kademeust))
+                        && (secilen == -1 || kademeListeleri[k].Items.Count > kademeListeleri[secilen].Items.Count))
+                        secilen = k;
+                }
+            }
+            return secilen;
         }
 
         private void timer1_Tick(object sender, EventArgs e)
