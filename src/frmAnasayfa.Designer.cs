@@ -126,7 +126,6 @@ namespace KelebekSistemi
             this.btnHesapBilgisi.MouseLeave += new EventHandler(this.ButtonSinifEkle_MouseLeave);
             this.lblReferansKodu.AutoSize = true;
             this.lblReferansKodu.Name = "lblReferansKodu";
-            this.lblReferansKodu.Text = "";
             this.btnHataBildirimi.AutoSize = true;
             this.btnHataBildirimi.Name = "btnHataBildirimi";
             this.btnHataBildirimi.Text = "Hata Bildirimi";
@@ -141,7 +140,6 @@ namespace KelebekSistemi
             this.btnYardim.MouseLeave += new EventHandler(this.ButtonSinifEkle_MouseLeave);
             this.lblversiyon.AutoSize = true;
             this.lblversiyon.Name = "lblversiyon";
-            this.lblversiyon.Text = "";
             this.btnKucult.AutoSize = true;
             this.btnKucult.Name = "btnKucult";
             this.btnKucult.Text = "_";
@@ -269,7 +267,6 @@ namespace KelebekSistemi
             this.tableLayoutPanel29.Name = "tableLayoutPanel29";
             this.LabelDurumOgrenciler.AutoSize = true;
             this.LabelDurumOgrenciler.Name = "LabelDurumOgrenciler";
-            this.LabelDurumOgrenciler.Text = "";
             this.pictureBox6.Name = "pictureBox6";
             this.pictureBox6.Size = new System.Drawing.Size(24, 24);
             this.pictureBox6.SizeMode = PictureBoxSizeMode.Zoom;
@@ -330,7 +327,6 @@ namespace KelebekSistemi
             this.tableLayoutPanel23.Name = "tableLayoutPanel23";
             this.LabelDurumDersler.AutoSize = true;
             this.LabelDurumDersler.Name = "LabelDurumDersler";
-            this.LabelDurumDersler.Text = "";
             this.pictureBox1.Name = "pictureBox1";
             this.pictureBox1.Size = new System.Drawing.Size(24, 24);
             this.pictureBox1.SizeMode = PictureBoxSizeMode.Zoom;
@@ -377,7 +373,6 @@ namespace KelebekSistemi
             this.tableLayoutPanel9.Name = "tableLayoutPanel9";
             this.LabelDurumOgretmenler.AutoSize = true;
             this.LabelDurumOgretmenler.Name = "LabelDurumOgretmenler";
-            this.LabelDurumOgretmenler.Text = "";
             this.pictureBox2.Name = "pictureBox2";
             this.pictureBox2.Size = new System.Drawing.Size(24, 24);
             this.pictureBox2.SizeMode = PictureBoxSizeMode.Zoom;
@@ -442,7 +437,6 @@ namespace KelebekSistemi
             this.tableLayoutPanel14.Name = "tableLayoutPanel14";
             this.LabelDurumSalonlar.AutoSize = true;
             this.LabelDurumSalonlar.Name = "LabelDurumSalonlar";
-            this.LabelDurumSalonlar.Text = "";
             this.pictureBox3.Name = "pictureBox3";
             this.pictureBox3.Size = new System.Drawing.Size(24, 24);
             this.pictureBox3.SizeMode = PictureBoxSizeMode.Zoom;
@@ -510,7 +504,6 @@ namespace KelebekSistemi
             this.tableLayoutPanel22.Name = "tableLayoutPanel22";
             this.LabelDurumSinavlar.AutoSize = true;
             this.LabelDurumSinavlar.Name = "LabelDurumSinavlar";
-            this.LabelDurumSinavlar.Text = "";
             this.pictureBox5.Name = "pictureBox5";
             this.pictureBox5.Size = new System.Drawing.Size(24, 24);
             this.pictureBox5.SizeMode = PictureBoxSizeMode.Zoom;
