@@ -1,12 +1,12 @@
-using System.Linq;
 using System;
 using System.Collections.Generic;
-using MiniExcelLibs;
 using System.Data.SQLite;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using KelebekSistemi;
+using MiniExcelLibs;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
