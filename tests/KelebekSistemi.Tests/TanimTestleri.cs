@@ -7,8 +7,12 @@ public class TanimTestleri : Ortam
     string[] Gorunen(string grid, string kolon) =>
         Al<DataGridView>(ana, grid).Rows.Cast<DataGridViewRow>().Select(r => r.Cells[kolon].Value.ToString()).ToArray();
 
-    void Ekle(string dugme, string kutu, string ad) =>
+    // opens the add form with `dugme` and saves `ad` in its `kutu`
+    void Ekle(string dugme, string kutu, string ad)
+    {
         Cevapla(DialogResult.OK, f => { Al<TextBox>(f, kutu).Text = ad; Tikla(f, "btnKaydet"); });
+        Tikla(ana, dugme);
+    }
 
     [Fact]
     public void OgrenciYokkenOgretmenVeSalonEklenmez()
@@ -28,9 +32,7 @@ public class TanimTestleri : Ortam
     {
         Yukle("101;ALİ KAYA;9/A;Erkek");
         Ekle(dugme, kutu, "Matematik");
-        Tikla(ana, dugme);
         Ekle(dugme, kutu, "Fizik");
-        Tikla(ana, dugme);
         Assert.Equal(new[] { "Matematik", "Fizik" }, Gorunen(grid, kolon));
         Cevapla(DialogResult.OK, f =>
         {
