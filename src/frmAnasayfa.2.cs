@@ -21,6 +21,7 @@ namespace KelebekSistemi
 
         private void DataGridSinavlar_CellClick(object sender, DataGridViewCellEventArgs e)
         {
+            if (e.RowIndex < 0) return;
             if (e.ColumnIndex == DataGridSinavlar.Columns.IndexOf(DataGridSinavlar.Columns["SinavSil"]))
             {
                 DialogResult secim = DialogResult.None;
@@ -69,7 +70,7 @@ namespace KelebekSistemi
                                             if (!first)
                                                 cmd.CommandText += ", ";
 
-                                            cmd.CommandText += columnName;
+                                            cmd.CommandText += "\"" + columnName.Replace("\"", "\"\"") + "\"";
                                             first = false;
                                         }
                                     }
@@ -125,6 +126,7 @@ namespace KelebekSistemi
 
                 excelWorkbook.Save();
                 excelWorkbook.Close();
+                excelApp.Quit();
 
                 DialogResult secim = DialogResult.None;
                 secim = MessageBox.Show(DataGridSinavlar.CurrentRow.Cells["SinavAdi"].Value.ToString() + " adlı sınava ait toplam " + sheetCount.ToString() + " sayfayı yazıcıdan çıktı almak üzeresiniz! Onaylıyor musunuz?", "Çıktı Al", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
@@ -429,6 +431,7 @@ namespace KelebekSistemi
         }
         private void DataGridOgrenciler_CellClick(object sender, DataGridViewCellEventArgs e)
         {
+            if (e.RowIndex < 0) return;
             if (e.ColumnIndex == DataGridOgrenciler.Columns.IndexOf(DataGridOgrenciler.Columns["OgrenciSil"]))
             {
                 baglanti.Open();

@@ -230,6 +230,7 @@ namespace KelebekSistemi
 
         private void DataGridDersler_CellClick(object sender, DataGridViewCellEventArgs e)
         {
+            if (e.RowIndex < 0) return;
             if (e.ColumnIndex == DataGridDersler.Columns.IndexOf(DataGridDersler.Columns["DersSil"]))
             {
                 baglanti.Open();
@@ -296,6 +297,7 @@ namespace KelebekSistemi
 
         private void DataGridOgretmenler_CellClick(object sender, DataGridViewCellEventArgs e)
         {
+            if (e.RowIndex < 0) return;
 
             if (e.ColumnIndex == DataGridOgretmenler.Columns.IndexOf(DataGridOgretmenler.Columns["OgretmenSil"]))
             {
@@ -423,6 +425,7 @@ namespace KelebekSistemi
 
         private void DataGridSalonlar_CellClick(object sender, DataGridViewCellEventArgs e)
         {
+            if (e.RowIndex < 0) return;
             if (e.ColumnIndex == DataGridSalonlar.Columns.IndexOf(DataGridSalonlar.Columns["SalonSil"]))
             {
                 baglanti.Open();

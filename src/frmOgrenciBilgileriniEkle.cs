@@ -35,25 +35,32 @@ namespace KelebekSistemi
             int id = 0;
             baglanti.Open();
             SQLiteTransaction islem = baglanti.BeginTransaction();
-            new SQLiteCommand("delete from ogrencibilgileri", baglanti).ExecuteNonQuery();
-            foreach (IDictionary<string, object> satir in MiniExcel.Query(dosya).Skip(1))
+            try
             {
-                string sinif = satir["C"].ToString();
-                if (!siniflar.Contains(sinif))
+                new SQLiteCommand("delete from ogrencibilgileri", baglanti).ExecuteNonQuery();
+                foreach (IDictionary<string, object> satir in MiniExcel.Query(dosya).Skip(1))
                 {
-                    siniflar.Add(sinif);
+                    string sinif = satir["C"].ToString();
+                    if (!siniflar.Contains(sinif))
+                    {
+                        siniflar.Add(sinif);
+                    }
+                    SQLiteCommand komut = new SQLiteCommand("insert into ogrencibilgileri (id,ogrenciadi,numara,sinif,cinsiyet,sinifsirasi) values (@p1,@p2,@p3,@p4,@p5,@p6)", baglanti);
+                    komut.Parameters.AddWithValue("@p1", ++id);
+                    komut.Parameters.AddWithValue("@p2", satir["B"].ToString());
+                    komut.Parameters.AddWithValue("@p3", Convert.ToInt32(satir["A"]));
+                    komut.Parameters.AddWithValue("@p4", sinif);
+                    komut.Parameters.AddWithValue("@p5", satir["D"].ToString());
+                    komut.Parameters.AddWithValue("@p6", siniflar.IndexOf(sinif) + 1);
+                    komut.ExecuteNonQuery();
                 }
-                SQLiteCommand komut = new SQLiteCommand("insert into ogrencibilgileri (id,ogrenciadi,numara,sinif,cinsiyet,sinifsirasi) values (@p1,@p2,@p3,@p4,@p5,@p6)", baglanti);
-                komut.Parameters.AddWithValue("@p1", ++id);
-                komut.Parameters.AddWithValue("@p2", satir["B"].ToString());
-                komut.Parameters.AddWithValue("@p3", Convert.ToInt32(satir["A"]));
-                komut.Parameters.AddWithValue("@p4", sinif);
-                komut.Parameters.AddWithValue("@p5", satir["D"].ToString());
-                komut.Parameters.AddWithValue("@p6", siniflar.IndexOf(sinif) + 1);
-                komut.ExecuteNonQuery();
+                islem.Commit();
             }
-            islem.Commit();
-            baglanti.Close();
+            finally
+            {
+                islem.Dispose();
+                baglanti.Close();
+            }
             anasayfa.sinifotomatikduzenle();
             anasayfa.sinifbilgileriniguncelle();
             anasayfa.siniflarigetir();

@@ -348,6 +348,7 @@ namespace KelebekSistemi
         private void tablolar()
         {
             string kolonadi = frmAnasayfa.ConvertTurkishToEnglish(frmAnasayfa.RemoveSpaces(sinavadi));
+            string kolon = "\"" + kolonadi.Replace("\"", "\"\"") + "\"";
             Dictionary<string, object> sayfalar = new Dictionary<string, object>();
             baglanti.Open();
             SQLiteTransaction islem = baglanti.BeginTransaction();
@@ -355,9 +356,9 @@ namespace KelebekSistemi
             kolonkomut.Parameters.AddWithValue("@p1", kolonadi);
             if (Convert.ToInt32(kolonkomut.ExecuteScalar()) == 0)
             {
-                new SQLiteCommand("alter table ogrencibilgileri add column " + kolonadi + " text", baglanti).ExecuteNonQuery();
+                new SQLiteCommand("alter table ogrencibilgileri add column " + kolon + " text", baglanti).ExecuteNonQuery();
             }
-            new SQLiteCommand("update ogrencibilgileri set " + kolonadi + " = null", baglanti).ExecuteNonQuery();
+            new SQLiteCommand("update ogrencibilgileri set " + kolon + " = null", baglanti).ExecuteNonQuery();
             foreach (object salon in listboxSeciliSalonlar.Items)
             {
                 SQLiteCommand salonkomut = new SQLiteCommand("select * from salonlar where salonadi = @p1", baglanti);
@@ -406,7 +407,7 @@ namespace KelebekSistemi
                             }
                             ogrencioku.Close();
                             salonvesira = salon + " - " + sira;
-                            SQLiteCommand yerkomut = new SQLiteCommand("update ogrencibilgileri set " + kolonadi + " = @p1 where numara = @p2", baglanti);
+                            SQLiteCommand yerkomut = new SQLiteCommand("update ogrencibilgileri set " + kolon + " = @p1 where numara = @p2", baglanti);
                             yerkomut.Parameters.AddWithValue("@p1", salonvesira);
                             yerkomut.Parameters.AddWithValue("@p2", numara);
                             yerkomut.ExecuteNonQuery();

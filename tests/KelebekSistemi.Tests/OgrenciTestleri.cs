@@ -1,5 +1,7 @@
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using KelebekSistemi;
 using Xunit;
 
 public class OgrenciTestleri : Ortam
@@ -84,9 +86,22 @@ public class OgrenciTestleri : Ortam
     [Fact]
     public void OgrenciSilinir()
     {
+        Baslik(ana, "DataGridOgrenciler", "OgrenciSil");
+        Assert.Equal("4", Sorgu("select count(*) from ogrencibilgileri"));
         Hucre(ana, "DataGridOgrenciler", "OgrenciSil", "OgrenciNumarasi", "102");
         Assert.Equal("2", Sorgu("select sinifmevcudu from siniflar where sinifadi='9-A'"));
         Assert.Equal(new[] { "101", "103" }, Gorunen());
+    }
+
+    [Fact]
+    public void HataliDosyaEskiBilgileriSilmez()
+    {
+        var form = new frmOgrenciBilgileriniEkle(ana);
+        Assert.Throws<TargetInvocationException>(() => Yukle(form, "301;YENİ ER;11/A;Kız", "30X;NUMARASI HATALI;11/A;Erkek"));
+        Tikla(ana, "btnKademeEkle");
+        Assert.Equal("4", Sorgu("select count(KademeBilgisi) from ogrencibilgileri"));
+        Yukle(form, "301;YENİ ER;11/A;Kız");
+        Assert.Equal("1", Sorgu("select count(*) from ogrencibilgileri"));
     }
 
     [Fact]

@@ -40,12 +40,14 @@ public abstract class Ortam : IDisposable
     }
 
     // imports students written "numara;ad;sinif;cinsiyet" through the import form, as from an e-Okul file
-    protected void Yukle(params string[] ogrenciler)
+    protected void Yukle(params string[] ogrenciler) => Yukle(new frmOgrenciBilgileriniEkle(ana), ogrenciler);
+
+    protected static void Yukle(frmOgrenciBilgileriniEkle form, params string[] ogrenciler)
     {
         string yol = Path.Combine(Klasor, "ogrenciler.xlsx");
         MiniExcel.SaveAs(yol, ogrenciler.Select(o => o.Split(';')).Select(p => new Dictionary<string, object>
-            { ["Numara"] = int.Parse(p[0]), ["Adı Soyadı"] = p[1], ["Sınıfı"] = p[2], ["Cinsiyeti"] = p[3] }), overwriteFile: true);
-        Cagir(new frmOgrenciBilgileriniEkle(ana), "ogrencileriyukle", yol);
+            { ["Numara"] = int.TryParse(p[0], out int n) ? (object)n : p[0], ["Adı Soyadı"] = p[1], ["Sınıfı"] = p[2], ["Cinsiyeti"] = p[3] }), overwriteFile: true);
+        Cagir(form, "ogrencileriyukle", yol);
     }
 
     protected static T Al<T>(object o, string ad) =>
@@ -64,6 +66,10 @@ public abstract class Ortam : IDisposable
         g.CurrentCell = satir.Cells[kolon];
         Cagir(f, grid + "_CellClick", g, new DataGridViewCellEventArgs(g.Columns[kolon].Index, satir.Index));
     }
+
+    // clicks the header cell of column `kolon`
+    protected static void Baslik(frmAnasayfa f, string grid, string kolon) =>
+        Cagir(f, grid + "_CellClick", null, new DataGridViewCellEventArgs(Al<DataGridView>(f, grid).Columns[kolon].Index, -1));
 
     protected static string Sorgu(string sql)
     {

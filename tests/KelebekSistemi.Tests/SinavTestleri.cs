@@ -126,6 +126,17 @@ public class SinavTestleri : Ortam
     }
 
     [Fact]
+    public void AdindaNoktaOlanSinavOlusturulurVeSilinir()
+    {
+        Olustur("1. Yazılı", new[] { "9-A" }, "Salon 1");
+        Olustur("2. Yazılı", new[] { "9-B" }, "Salon 1");
+        Cagir(ana, "verilerigosterSinavOlustur");
+        Cevapla(DialogResult.Yes);
+        Hucre(ana, "DataGridSinavlar", "SinavSil", "SinavAdi", "2. Yazılı");
+        Assert.Equal("3|0", Sorgu("select count(\"1.Yazili\")||'|'||(select count(*) from pragma_table_info('ogrencibilgileri') where name='2.Yazili') from ogrencibilgileri"));
+    }
+
+    [Fact]
     public void SinavCiktisiHerSayfayiYazdirir()
     {
         Olustur("Matematik 1", new[] { "9-A" }, "Salon 1", "Küçük");

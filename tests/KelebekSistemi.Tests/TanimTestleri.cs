@@ -42,6 +42,8 @@ public class TanimTestleri : Ortam
         });
         Hucre(ana, grid, on + "Duzenle", kolon, "Matematik");
         Assert.Equal(new[] { "Geometri", "Fizik" }, Gorunen(grid, kolon));
+        Baslik(ana, grid, on + "Sil");
+        Assert.Equal("2", Sorgu("select count(*) from " + tablo));
         Hucre(ana, grid, on + "Sil", kolon, "Fizik");
         Assert.Equal(new[] { "Geometri" }, Gorunen(grid, kolon));
         Assert.Equal("1", Sorgu("select count(*) from " + tablo));
@@ -78,6 +80,8 @@ public class TanimTestleri : Ortam
         Hucre(ana, "DataGridSalonlar", "Duzenle", "SalonAdi", "Salon 1");
         Assert.Equal("Lab|15|3|5", Sorgu("select salonadi||'|'||kapasite||'|'||satirsayisi||'|'||sutunsayisi from salonlar"));
         Assert.Equal(new[] { "Lab" }, Gorunen("DataGridSalonlar", "SalonAdi"));
+        Baslik(ana, "DataGridSalonlar", "SalonSil");
+        Assert.Equal("1", Sorgu("select count(*) from salonlar"));
         Hucre(ana, "DataGridSalonlar", "SalonSil", "SalonAdi", "Lab");
         Assert.Empty(Gorunen("DataGridSalonlar", "SalonAdi"));
     }
