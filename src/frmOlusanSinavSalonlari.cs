@@ -112,14 +112,14 @@ namespace KelebekSistemi
         private void InitializeDataGridView()
         {
             Controls.Add(datagridogrenciyerlesimleri);
-            var raNames = new DataGridViewTextBoxColumn();
-            datagridogrenciyerlesimleri.Columns.Add(raNames);
+            var ogrenciadikolonu = new DataGridViewTextBoxColumn();
+            datagridogrenciyerlesimleri.Columns.Add(ogrenciadikolonu);
 
-            var decNames = new DataGridViewTextBoxColumn();
-            datagridogrenciyerlesimleri.Columns.Add(decNames);
+            var numarakolonu = new DataGridViewTextBoxColumn();
+            datagridogrenciyerlesimleri.Columns.Add(numarakolonu);
 
-            var magNames = new DataGridViewTextBoxColumn();
-            datagridogrenciyerlesimleri.Columns.Add(magNames);
+            var salonvesirakolonu = new DataGridViewTextBoxColumn();
+            datagridogrenciyerlesimleri.Columns.Add(salonvesirakolonu);
 
         }
         private void frmOlusanSinavSalonlari_FormClosed(object sender, FormClosedEventArgs e)
