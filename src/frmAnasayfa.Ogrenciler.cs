@@ -37,8 +37,7 @@ namespace KelebekSistemi
                     // Sütunu silme
                     string sinavadi =DataGridSinavlar.CurrentRow.Cells["SinavAdi"].Value.ToString();
                      string cleanedInput = RemoveSpaces(sinavadi);
-                     string norusincesinavadi = cleanedInput;
-                  string englishString = ConvertTurkishToEnglish(norusincesinavadi);
+                  string englishString = ConvertTurkishToEnglish(cleanedInput);
 
                     string tableName = "ogrencibilgileri";
                     string columnNameToDelete = englishString;

@@ -93,7 +93,6 @@ namespace KelebekSistemi
             InitializeComponent();
             InitializeDataGridView();
             this.Text = "Sınav Oluşturuluyor. Lüfen Bekleyiniz.";
-            var bounds = Screen.GetWorkingArea(this);
             MaximizedBounds = Screen.GetWorkingArea(this);
             WindowState = FormWindowState.Maximized;
         }
