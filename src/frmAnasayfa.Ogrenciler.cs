@@ -344,7 +344,7 @@ namespace KelebekSistemi
 
         private void DataGridOgrenciler_RowPrePaint(object sender, DataGridViewRowPrePaintEventArgs e)
         {
-            for (int i = 0; i <= Convert.ToInt32(DataGridOgrenciler.Rows.Count) - 1; i++)
+            for (int i = 0; i <= DataGridOgrenciler.Rows.Count - 1; i++)
             {
                 if (i % 2 == 0 || i == 0)
                 {

@@ -209,7 +209,7 @@ namespace KelebekSistemi
 
         private void DataGridDersler_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
         {
-            for (int i = 0; i <= Convert.ToInt32(DataGridDersler.Rows.Count) - 1; i++)
+            for (int i = 0; i <= DataGridDersler.Rows.Count - 1; i++)
             {
                 if (i % 2 == 0 || i == 0)
                 {
@@ -264,7 +264,7 @@ namespace KelebekSistemi
 
         private void DataGridOgretmenler_RowPrePaint(object sender, DataGridViewRowPrePaintEventArgs e)
         {
-            for (int i = 0; i <= Convert.ToInt32(DataGridOgretmenler.Rows.Count) - 1; i++)
+            for (int i = 0; i <= DataGridOgretmenler.Rows.Count - 1; i++)
             {
                 if (i % 2 == 0 || i == 0)
                 {
@@ -386,7 +386,7 @@ namespace KelebekSistemi
 
         private void DataGridSalonlar_RowPrePaint(object sender, DataGridViewRowPrePaintEventArgs e)
         {
-            for (int i = 0; i <= Convert.ToInt32(DataGridSalonlar.Rows.Count) - 1; i++)
+            for (int i = 0; i <= DataGridSalonlar.Rows.Count - 1; i++)
             {
                 if (i % 2 == 0 || i == 0)
                 {
@@ -689,7 +689,7 @@ namespace KelebekSistemi
         }
         private void DataGridSinavlar_RowPrePaint(object sender, DataGridViewRowPrePaintEventArgs e)
         {
-            for (int i = 0; i <= Convert.ToInt32(DataGridSinavlar.Rows.Count) - 1; i++)
+            for (int i = 0; i <= DataGridSinavlar.Rows.Count - 1; i++)
             {
                 if (i % 2 == 0 || i == 0)
                 {
